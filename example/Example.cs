@@ -7,7 +7,7 @@ using System.Threading;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Com.Ralbevex.Fetch;
+using static Com.Ralbevex.Fetch.FetchService;
 using C = Com.Ralbevex.Fetch.FetchService.InterfaceConsts;
 
 public static class Example {
@@ -19,21 +19,21 @@ public static class Example {
 		{
 			var e = intent.Extras;
 			switch (intent.Action) {
-			case FetchService.EventActionEnqueued:
-				Console.WriteLine ($"enqueued #{e.GetLong (FetchService.ExtraId)}: {e.GetString (FetchService.ExtraUrl)} -> {e.GetString (FetchService.ExtraFilePath)}");
+			case EventActionEnqueued:
+				Console.WriteLine ($"enqueued #{e.GetLong (ExtraId)}: {e.GetString (ExtraUrl)} -> {e.GetString (ExtraFilePath)}");
 				break;
-			case FetchService.EventActionEnqueueFailed:
-				Console.WriteLine ($"enqueue failed: {e.GetString (FetchService.ExtraUrl)} {Name ("ERROR_", e.GetInt (FetchService.ExtraError))}");
+			case EventActionEnqueueFailed:
+				Console.WriteLine ($"enqueue failed: {e.GetString (ExtraUrl)} {Name ("ERROR_", e.GetInt (ExtraError))}");
 				Pending.Signal ();
 				break;
-			case FetchService.EventActionUpdate:
+			case EventActionUpdate:
 				Console.WriteLine ("update " + Describe (e));
-				int status = e.GetInt (FetchService.ExtraStatus);
+				int status = e.GetInt (ExtraStatus);
 				if (status == C.StatusDone || status == C.StatusError)
 					Pending.Signal ();
 				break;
-			case FetchService.EventActionQuery:
-				foreach (Bundle request in e.GetParcelableArrayList (FetchService.ExtraQueryResult))
+			case EventActionQuery:
+				foreach (Bundle request in e.GetParcelableArrayList (ExtraQueryResult))
 					Console.WriteLine ("request " + Describe (request));
 				Answered.Set ();
 				break;
@@ -56,29 +56,29 @@ public static class Example {
 
 	static string Describe (Bundle r)
 	{
-		return $"#{r.GetLong (FetchService.ExtraId)} {r.GetString (FetchService.ExtraUrl)}: {Name ("STATUS_", r.GetInt (FetchService.ExtraStatus))}"
-			+ $" {Name ("ERROR_", r.GetInt (FetchService.ExtraError))} {r.GetInt (FetchService.ExtraProgress)}%"
-			+ $" {r.GetLong (FetchService.ExtraDownloadedBytes)} of {r.GetLong (FetchService.ExtraFileSize)} bytes";
+		return $"#{r.GetLong (ExtraId)} {r.GetString (ExtraUrl)}: {Name ("STATUS_", r.GetInt (ExtraStatus))}"
+			+ $" {Name ("ERROR_", r.GetInt (ExtraError))} {r.GetInt (ExtraProgress)}%"
+			+ $" {r.GetLong (ExtraDownloadedBytes)} of {r.GetLong (ExtraFileSize)} bytes";
 	}
 
 	public static void Main (Context context, string urls)
 	{
 		var list = urls.Split (new [] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 		var receiver = new Receiver { Pending = new CountdownEvent (list.Length) };
-		foreach (var filter in new [] { FetchService.EventEnqueuedFilter, FetchService.EventEnqueueFailedFilter, FetchService.EventUpdateFilter, FetchService.EventQueryFilter })
+		foreach (var filter in new [] { EventEnqueuedFilter, EventEnqueueFailedFilter, EventUpdateFilter, EventQueryFilter })
 			context.RegisterReceiver (receiver, filter);
 		foreach (var url in list) {
 			var extras = new Bundle ();
-			extras.PutInt (FetchService.ActionType, FetchService.ActionEnqueue);
-			extras.PutString (FetchService.ExtraUrl, url);
-			extras.PutString (FetchService.ExtraFilePath, Path.Combine (context.FilesDir.AbsolutePath, Path.GetFileName (new Uri (url).AbsolutePath)));
-			FetchService.SendToService (context, extras);
+			extras.PutInt (ActionType, ActionEnqueue);
+			extras.PutString (ExtraUrl, url);
+			extras.PutString (ExtraFilePath, Path.Combine (context.FilesDir.AbsolutePath, Path.GetFileName (new Uri (url).AbsolutePath)));
+			SendToService (context, extras);
 		}
 		receiver.Pending.Wait ();
 		var query = new Bundle ();
-		query.PutInt (FetchService.ActionType, FetchService.ActionQuery);
-		query.PutInt (FetchService.ExtraQueryType, FetchService.QueryAll);
-		FetchService.SendToService (context, query);
+		query.PutInt (ActionType, ActionQuery);
+		query.PutInt (ExtraQueryType, QueryAll);
+		SendToService (context, query);
 		receiver.Answered.WaitOne ();
 	}
 }

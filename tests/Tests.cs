@@ -165,8 +165,9 @@ public static class Tests {
 	{
 		Listen (context);
 		long missing = Enqueue (server + "/missing", "missing"), broken = Enqueue (server + "/error", "broken");
-		Check (Is (Ended (missing), missing, StatusError) && Ended (missing).GetInt (ExtraError) == ErrorHttpNotFound, "404");
-		Check (Is (Ended (broken), broken, StatusError) && Ended (broken).GetInt (ExtraError) == ErrorServerError, "500");
+		Bundle notFound = Ended (missing), serverError = Ended (broken);
+		Check (Is (notFound, missing, StatusError) && notFound.GetInt (ExtraError) == ErrorHttpNotFound, "404");
+		Check (Is (serverError, broken, StatusError) && serverError.GetInt (ExtraError) == ErrorServerError, "500");
 	}
 
 	public static void QueriesAnswerMatchingRequests (Context context, string server)

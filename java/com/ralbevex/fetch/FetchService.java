@@ -189,10 +189,7 @@ public final class FetchService implements FetchConst {
 
 	private void enqueue(Bundle extras) {
 		String url = extras.getString(EXTRA_URL), path = extras.getString(EXTRA_FILE_PATH);
-		List<Header> headers = new ArrayList<>();
-		ArrayList<Bundle> given = extras.getParcelableArrayList(EXTRA_HEADERS);
-		for (Bundle h : given == null ? new ArrayList<Bundle>() : given)
-			headers.add(new Header(h.getString(EXTRA_HEADER_NAME), h.getString(EXTRA_HEADER_VALUE)));
+		List<Header> headers = headers(extras);
 		long id = ENQUEUE_ERROR_ID;
 		int error = NO_ERROR;
 		if (url == null || !url.matches("(?i)https?://.+") || path == null || path.isEmpty())
@@ -293,6 +290,15 @@ public final class FetchService implements FetchConst {
 		broadcast(EVENT_ACTION_UPDATE, database.get(id));
 	}
 
+	/** The headers that a bundle carries in EXTRA_HEADERS, if any. */
+	private static List<Header> headers(Bundle extras) {
+		List<Header> headers = new ArrayList<>();
+		ArrayList<Bundle> given = extras.getParcelableArrayList(EXTRA_HEADERS);
+		for (Bundle h : given == null ? new ArrayList<Bundle>() : given)
+			headers.add(new Header(h.getString(EXTRA_HEADER_NAME), h.getString(EXTRA_HEADER_VALUE)));
+		return headers;
+	}
+
 	private void broadcast(String action, Bundle extras) {
 		context.sendBroadcast(new Intent(action).setPackage(context.getPackageName()).putExtras(extras));
 	}
@@ -306,7 +312,7 @@ public final class FetchService implements FetchConst {
 	private final class Download extends Thread {
 		final long id;
 		final String url, path;
-		final List<Header> headers = new ArrayList<>();
+		final List<Header> headers;
 		volatile boolean stopped;
 		long downloaded;
 
@@ -315,8 +321,7 @@ public final class FetchService implements FetchConst {
 			url = request.getString(EXTRA_URL);
 			path = request.getString(EXTRA_FILE_PATH);
 			downloaded = request.getLong(EXTRA_DOWNLOADED_BYTES);
-			for (Bundle h : request.<Bundle>getParcelableArrayList(EXTRA_HEADERS))
-				headers.add(new Header(h.getString(EXTRA_HEADER_NAME), h.getString(EXTRA_HEADER_VALUE)));
+			headers = headers(request);
 		}
 
 		@Override
